@@ -544,6 +544,9 @@ namespace BaiDuSys
                     sw.WriteLine(strHeader);
                     foreach (DataGridViewRow row in dgvKeywords.Rows)
                     {
+                        // 跳过表格末尾供输入新行的空行
+                        if (row.IsNewRow)
+                            continue;
                         StringBuilder strData = new StringBuilder();
                         for (int i = 0; i < row.Cells.Count; i++)
                         {
