@@ -54,18 +54,20 @@ namespace BaiDuSys.Tests
         {
             using (var form = Ui.Open(Ui.TwoSites))
             {
-                Ui.Choose(form, "cboxWeb", "www.tea.example");
+                Ui.Choose(form, "cboxWeb", "www.cup.example");
                 string refusal = null;
                 InDialog(form, "btnCategorySetting", "CategorySetting", dialog =>
                 {
+                    Ui.Choose(dialog, "cboxWeb", "www.cup.example");
                     refusal = Ui.MessageOf(Ui.Find<Button>(dialog, "btnAdd"));
                     Add(dialog, "txtCategoryName", "白茶");
                 });
                 Assert.Equal("请选择网址并输入分组名称", refusal);
-                Assert.Equal(new[] { "请选择分组", "红茶", "绿茶", "白茶" }, Ui.Texts(Ui.Find<ComboBox>(form, "cboxCategory")));
+                Assert.Equal(new[] { "请选择分组", "白茶" }, Ui.Texts(Ui.Find<ComboBox>(form, "cboxCategory")));
             }
+            // 编号取全文件分组编号的最大值加一
             var added = XDocument.Load(Ui.KeywordFile).Descendants("category").Last();
-            Assert.Equal("3 白茶 1", added.FirstAttribute.Value + " " + added.Attribute("name").Value + " " + added.Parent.Attribute("id").Value);
+            Assert.Equal("3 白茶 4", added.FirstAttribute.Value + " " + added.Attribute("name").Value + " " + added.Parent.Attribute("id").Value);
         }
 
         [Fact]
@@ -74,20 +76,20 @@ namespace BaiDuSys.Tests
             using (var form = Ui.Open(Ui.TwoSites))
             {
                 Ui.Choose(form, "cboxWeb", "www.tea.example");
-                Ui.Choose(form, "cboxCategory", "绿茶");
+                Ui.Choose(form, "cboxCategory", "红茶");
                 string[] listed = null;
                 InDialog(form, "btnKeywordSetting", "KeywordSetting", dialog =>
                 {
-                    Ui.Choose(dialog, "cboxCategory", "绿茶");
+                    Ui.Choose(dialog, "cboxCategory", "红茶");
                     listed = Ui.Texts(Ui.Find<ListBox>(dialog, "lboxKeyword"));
-                    Add(dialog, "txtKeyword", "碧螺春");
+                    Add(dialog, "txtKeyword", "滇红");
                 });
-                Assert.Equal(new[] { "龙井" }, listed);
+                Assert.Equal(new[] { "祁门红茶", "正山小种" }, listed);
                 var rows = Ui.Find<DataGridView>(form, "dgvKeywords").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow);
-                Assert.Equal(new[] { "龙井", "碧螺春" }, rows.Select(r => r.Cells["KeywordName"].Value));
+                Assert.Equal(new[] { "祁门红茶", "正山小种", "滇红" }, rows.Select(r => r.Cells["KeywordName"].Value));
             }
-            var added = XDocument.Load(Ui.KeywordFile).Descendants("keyword").Last();
-            Assert.Equal("4 碧螺春 2", added.FirstAttribute.Value + " " + added.Value + " " + added.Parent.Attribute("id").Value);
+            var added = XDocument.Load(Ui.KeywordFile).Descendants("keyword").ElementAt(2);
+            Assert.Equal("4 滇红 1", added.FirstAttribute.Value + " " + added.Value + " " + added.Parent.Attribute("id").Value);
         }
     }
 }
