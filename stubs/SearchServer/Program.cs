@@ -14,11 +14,11 @@ namespace SearchServer
     public static class Program
     {
         /// <summary>
-        /// 用法：SearchServer.exe 端口 语料文件（每行：left或right、网址、标题，以制表符分隔）
+        /// 用法：SearchServer.exe 端口 语料文件（每行：left或right、网址、标题，以制表符分隔；#开头的行为注释）
         /// </summary>
         public static void Main(string[] args)
         {
-            var corpus = File.ReadAllLines(args[1]).Where(l => l != "").Select(l => l.Split('\t')).ToList();
+            var corpus = File.ReadAllLines(args[1]).Where(l => l != "" && !l.StartsWith("#")).Select(l => l.Split('\t')).ToList();
             var listener = new TcpListener(IPAddress.Loopback, int.Parse(args[0]));
             listener.Start();
             while (true)
