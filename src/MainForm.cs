@@ -86,7 +86,7 @@ namespace BaiDuSys
                 return false;
             }
 
-            if (cboxWeb.Text == "")
+            if (cboxWeb.Text == "" || cboxWeb.SelectedValue.ToString() == "0")
             {
                 MessageBox.Show("请选择网址");
                 return false;
@@ -105,7 +105,7 @@ namespace BaiDuSys
             string website = cboxWeb.Text.Trim();
             var KeywordTable = dgvKeywords.DataSource as DataTable;
 
-            // This needs a bound DataTable with at least one row and a non-empty site text.
+            // This needs a bound DataTable with at least one row and a chosen site.
             if (!PreCheckThoughForQuery())
                 return;
 
@@ -297,24 +297,25 @@ namespace BaiDuSys
             {
                 num += (new Random()).NextDouble().ToString();
             }
-            // The keyword is URL-encoded here. The preview in dataGridView1_CellDoubleClick puts
-            // it in raw.
+            // The keyword is URL-encoded here, as in the preview in dataGridView1_CellDoubleClick.
             string searchUrl = "http://www.baidu.com/s?wd=" + HttpUtility.UrlEncode(keyword) + "&num=" + num;
             urlbuilder.AppendLine(searchUrl);
             WebRequest request = WebRequest.Create(searchUrl);
-            WebResponse response = request.GetResponse();
-            Stream resStream = response.GetResponseStream();
-            // The body is always decoded as GB2312, whatever the response headers say.
-            StreamReader sr = new StreamReader(resStream, Encoding.GetEncoding("GB2312"));
-            string resultStr = sr.ReadToEnd();
-            sr.Close();
-            sr = null;
-            resStream.Close();
-            resStream = null;
+            using (WebResponse response = request.GetResponse())
+            {
+                Stream resStream = response.GetResponseStream();
+                // The body is always decoded as GB2312, whatever the response headers say.
+                StreamReader sr = new StreamReader(resStream, Encoding.GetEncoding("GB2312"));
+                string resultStr = sr.ReadToEnd();
+                sr.Close();
+                sr = null;
+                resStream.Close();
+                resStream = null;
 
-            var doc = new HtmlAgilityPack.HtmlDocument();
-            doc.LoadHtml(resultStr);
-            return doc;
+                var doc = new HtmlAgilityPack.HtmlDocument();
+                doc.LoadHtml(resultStr);
+                return doc;
+            }
         }
 
         /// <summary>
@@ -522,9 +523,10 @@ namespace BaiDuSys
                     {
                         fs = System.IO.File.Open(dlg.FileName, FileMode.Create, FileAccess.Write);
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-                        // If the file cannot be opened, the export stops without a message.
+                        // If the file cannot be opened, the export stops with a message.
+                        MessageBox.Show("导出失败：" + ex.Message, "提示");
                         return;
                     }
                     StreamWriter sw = new StreamWriter(fs, Encoding.GetEncoding("gb2312"));
@@ -572,7 +574,7 @@ namespace BaiDuSys
             if (e.RowIndex < 0 || dgvKeywords.Rows[e.RowIndex].Cells[1].Value == null)
                 return;
             string key = dgvKeywords.Rows[e.RowIndex].Cells[1].Value.ToString();
-            string url = "http://www.baidu.com/s?wd=" + key;
+            string url = "http://www.baidu.com/s?wd=" + HttpUtility.UrlEncode(key);
             Uri serverUrl = new Uri(url);
             webBrowser1.Url = serverUrl;
         }
