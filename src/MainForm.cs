@@ -97,7 +97,7 @@ namespace BaiDuSys
         /// <summary>
         /// 执行关键词查询
         /// </summary>
-        private void SYSTEM()
+        private void QueryKeywords()
         {
             if (cboxWeb.Text == null)
                 return;
@@ -462,7 +462,7 @@ namespace BaiDuSys
         private void btn_Start_Click(object sender, EventArgs e)
         {
             progressBar1.Value = 0;
-            SYSTEM();
+            QueryKeywords();
         }
 
         /// <summary>
@@ -788,8 +788,8 @@ namespace BaiDuSys
         private void BindGdvKeywords(DataTable table)
         {
             dgvKeywords.DataSource = table;
-            // These names must match the table columns built in BindKeywords and SYSTEM. An
-            // unknown name makes the indexer return null.
+            // These names must match the table columns built in BindKeywords and QueryKeywords.
+            // An unknown name makes the indexer return null.
             dgvKeywords.Columns["KeywordId"].Visible = false;
             dgvKeywords.Columns["KeywordName"].HeaderText = "关键词";
             dgvKeywords.Columns["KeywordName"].Width = 140;
