@@ -93,7 +93,7 @@ namespace BaiDuSys.Tests
                     all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
                     all.OfType<Button>().First(b => b.Text == "Save").PerformClick();
                 });
-                Ui.Find<Button>(form, "button5").PerformClick();
+                Ui.Find<Button>(form, "btnExport").PerformClick();
             }
             Assert.Equal(new[] { "关键词\t左\t右\t", "红茶\t2\t1\t", "绿茶\t1\t0\t", "乌龙\t0\t0\t" },
                 File.ReadAllLines(file, Encoding.GetEncoding("GB2312")));
@@ -105,7 +105,7 @@ namespace BaiDuSys.Tests
         {
             using (var form = Ui.Open(OneSite))
             {
-                Assert.Equal("没有可导出的数据", Ui.MessageOf(Ui.Find<Button>(form, "button5")));
+                Assert.Equal("没有可导出的数据", Ui.MessageOf(Ui.Find<Button>(form, "btnExport")));
             }
         }
 
