@@ -118,7 +118,7 @@ namespace BaiDuSys
             resources.ApplyResources(this.dgvKeywords, "dgvKeywords");
             this.dgvKeywords.Name = "dgvKeywords";
             this.dgvKeywords.RowTemplate.Height = 23;
-            this.dgvKeywords.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellDoubleClick);
+            this.dgvKeywords.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvKeywords_CellDoubleClick);
             // 
             // groupBox2
             // 
@@ -220,8 +220,8 @@ namespace BaiDuSys
             this.MaximizeBox = false;
             this.Name = "MainForm";
             this.ShowInTaskbar = false;
-            this.Load += new System.EventHandler(this.Form1_Load);
-            this.SizeChanged += new System.EventHandler(this.Form1_SizeChanged);
+            this.Load += new System.EventHandler(this.MainForm_Load);
+            this.SizeChanged += new System.EventHandler(this.MainForm_SizeChanged);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvKeywords)).EndInit();

@@ -297,7 +297,7 @@ namespace BaiDuSys
             {
                 num += (new Random()).NextDouble().ToString();
             }
-            // The keyword is URL-encoded here, as in the preview in dataGridView1_CellDoubleClick.
+            // The keyword is URL-encoded here, as in the preview in dgvKeywords_CellDoubleClick.
             string searchUrl = "http://www.baidu.com/s?wd=" + HttpUtility.UrlEncode(keyword) + "&num=" + num;
             urlbuilder.AppendLine(searchUrl);
             WebRequest request = WebRequest.Create(searchUrl);
@@ -335,7 +335,7 @@ namespace BaiDuSys
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void Form1_Load(object sender, EventArgs e)
+        private void MainForm_Load(object sender, EventArgs e)
         {
             // The configuration file is read at startup. If it is missing or malformed, Load
             // throws before any control is bound.
@@ -435,7 +435,7 @@ namespace BaiDuSys
 
         private void notifyIcon1_DoubleClick(object sender, EventArgs e)
         {
-            // This undoes Form1_SizeChanged: the form is shown again, restored, and the tray icon
+            // This undoes MainForm_SizeChanged: the form is shown again, restored, and the tray icon
             // is hidden.
             this.Visible = true;
             this.WindowState = FormWindowState.Normal;
@@ -447,7 +447,7 @@ namespace BaiDuSys
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void Form1_SizeChanged(object sender, EventArgs e)
+        private void MainForm_SizeChanged(object sender, EventArgs e)
         {
             // Minimizing hides the form and shows the tray icon. The form is not in the taskbar,
             // so the tray icon is the only way back.
@@ -567,7 +567,7 @@ namespace BaiDuSys
             }
         }
 
-        private void dataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        private void dgvKeywords_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             // Cell 1 is KeywordName, because it follows the order of the columns in the bound
             // table. A row with an empty name is ignored.
