@@ -11,12 +11,12 @@ namespace BaiDuSys
         /// <summary>
         /// 关键词配置文件路径
         /// </summary>
-        private string url = Application.StartupPath + "\\keyword\\keyword.xml";
+        private string keywordFilePath = Application.StartupPath + "\\keyword\\keyword.xml";
 
         public CategorySetting()
         {
             InitializeComponent();
-            SiteSetting.BindSites(cboxWeb, XDocument.Load(url));
+            SiteSetting.BindSites(cboxWeb, XDocument.Load(keywordFilePath));
         }
 
         /// <summary>
@@ -35,7 +35,7 @@ namespace BaiDuSys
 
         private void cboxWeb_SelectedIndexChanged(object sender, EventArgs e)
         {
-            BindCategories(XDocument.Load(url));
+            BindCategories(XDocument.Load(keywordFilePath));
         }
 
         /// <summary>
@@ -51,11 +51,11 @@ namespace BaiDuSys
                 MessageBox.Show("请选择网址并输入分组名称");
                 return;
             }
-            XDocument doc = XDocument.Load(url);
+            XDocument doc = XDocument.Load(keywordFilePath);
             int id = doc.Descendants("category").Select(x => (int)x.Attribute("id")).DefaultIfEmpty().Max() + 1;
             doc.Descendants("url").Single(x => x.Attribute("id").Value == cboxWeb.SelectedValue.ToString())
                 .Add(new XElement("category", new XAttribute("id", id), new XAttribute("name", name)));
-            doc.Save(url);
+            doc.Save(keywordFilePath);
             txtCategoryName.Text = "";
             BindCategories(doc);
         }
@@ -69,9 +69,9 @@ namespace BaiDuSys
         {
             if (lboxCategory.SelectedValue == null)
                 return;
-            XDocument doc = XDocument.Load(url);
+            XDocument doc = XDocument.Load(keywordFilePath);
             doc.Descendants("category").Single(x => x.Attribute("id").Value == lboxCategory.SelectedValue.ToString()).Remove();
-            doc.Save(url);
+            doc.Save(keywordFilePath);
             BindCategories(doc);
         }
     }

@@ -11,12 +11,12 @@ namespace BaiDuSys
         /// <summary>
         /// 关键词配置文件路径
         /// </summary>
-        private string url = Application.StartupPath + "\\keyword\\keyword.xml";
+        private string keywordFilePath = Application.StartupPath + "\\keyword\\keyword.xml";
 
         public KeywordSetting()
         {
             InitializeComponent();
-            SiteSetting.BindSites(cboxWeb, XDocument.Load(url));
+            SiteSetting.BindSites(cboxWeb, XDocument.Load(keywordFilePath));
         }
 
         /// <summary>
@@ -28,7 +28,7 @@ namespace BaiDuSys
         {
             cboxCategory.DisplayMember = "CategoryName";
             cboxCategory.ValueMember = "CategoryId";
-            cboxCategory.DataSource = (from u in XDocument.Load(url).Descendants("url")
+            cboxCategory.DataSource = (from u in XDocument.Load(keywordFilePath).Descendants("url")
                                        where u.Attribute("id").Value == (string)cboxWeb.SelectedValue
                                        from c in u.Elements("category")
                                        select new CategoryEntity { CategoryId = c.Attribute("id").Value, CategoryName = c.Attribute("name").Value }).ToList();
@@ -50,7 +50,7 @@ namespace BaiDuSys
 
         private void cboxCategory_SelectedIndexChanged(object sender, EventArgs e)
         {
-            BindKeywords(XDocument.Load(url));
+            BindKeywords(XDocument.Load(keywordFilePath));
         }
 
         /// <summary>
@@ -66,11 +66,11 @@ namespace BaiDuSys
                 MessageBox.Show("请选择分组并输入关键词");
                 return;
             }
-            XDocument doc = XDocument.Load(url);
+            XDocument doc = XDocument.Load(keywordFilePath);
             int id = doc.Descendants("keyword").Select(x => (int)x.Attribute("id")).DefaultIfEmpty().Max() + 1;
             doc.Descendants("category").Single(x => x.Attribute("id").Value == cboxCategory.SelectedValue.ToString())
                 .Add(new XElement("keyword", new XAttribute("id", id), name));
-            doc.Save(url);
+            doc.Save(keywordFilePath);
             txtKeyword.Text = "";
             BindKeywords(doc);
         }
@@ -84,9 +84,9 @@ namespace BaiDuSys
         {
             if (lboxKeyword.SelectedValue == null)
                 return;
-            XDocument doc = XDocument.Load(url);
+            XDocument doc = XDocument.Load(keywordFilePath);
             doc.Descendants("keyword").Single(x => x.Attribute("id").Value == lboxKeyword.SelectedValue.ToString()).Remove();
-            doc.Save(url);
+            doc.Save(keywordFilePath);
             BindKeywords(doc);
         }
     }

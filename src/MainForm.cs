@@ -19,7 +19,7 @@ namespace BaiDuSys
         /// <summary>
         /// 关键词配置文件路径
         /// </summary>
-        private string url = Application.StartupPath + "\\keyword\\keyword.xml";
+        private string keywordFilePath = Application.StartupPath + "\\keyword\\keyword.xml";
 
         /// <summary>
         /// PC端左侧排名样式
@@ -339,7 +339,7 @@ namespace BaiDuSys
         {
             // The configuration file is read at startup. If it is missing or malformed, Load
             // throws before any control is bound.
-            XDocument dd = XDocument.Load(url);
+            XDocument dd = XDocument.Load(keywordFilePath);
 
             BindUrl(dd);
             // With id "0", the category box starts with only its placeholder row.
@@ -710,7 +710,7 @@ namespace BaiDuSys
                 {
                     // The file is read again on each change, so edits made by the settings dialogs
                     // are seen.
-                    XDocument doc = XDocument.Load(url);
+                    XDocument doc = XDocument.Load(keywordFilePath);
                     BindCategory(doc, urlId);
                 }
             }
@@ -809,7 +809,7 @@ namespace BaiDuSys
             else
             {
                 var categoryId = value.ToString();
-                XDocument doc = XDocument.Load(url);
+                XDocument doc = XDocument.Load(keywordFilePath);
                 BindKeywords(doc, categoryId);
             }
         }
@@ -825,7 +825,7 @@ namespace BaiDuSys
                 return;
             if (result == DialogResult.Cancel)
             {
-                XDocument doc = XDocument.Load(url);
+                XDocument doc = XDocument.Load(keywordFilePath);
                 BindUrl(doc);
                 if (urlvalue != null)
                 {
@@ -845,7 +845,7 @@ namespace BaiDuSys
             // The lists are reloaded only when the dialog closes with Cancel.
             if (result == DialogResult.Cancel)
             {
-                XDocument doc = XDocument.Load(url);
+                XDocument doc = XDocument.Load(keywordFilePath);
                 // The categories are rebound only when a site and a category were both selected
                 // before the dialog opened.
                 if (cboxWeb.SelectedValue == null || categoryId == null)
@@ -872,7 +872,7 @@ namespace BaiDuSys
                 {
                     return;
                 }
-                XDocument doc = XDocument.Load(url);
+                XDocument doc = XDocument.Load(keywordFilePath);
                 BindKeywords(doc, cboxCategory.SelectedValue.ToString());
             }
         }

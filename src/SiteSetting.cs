@@ -11,12 +11,12 @@ namespace BaiDuSys
         /// <summary>
         /// 关键词配置文件路径
         /// </summary>
-        private string url = Application.StartupPath + "\\keyword\\keyword.xml";
+        private string keywordFilePath = Application.StartupPath + "\\keyword\\keyword.xml";
 
         public SiteSetting()
         {
             InitializeComponent();
-            BindSites(lboxSite, XDocument.Load(url));
+            BindSites(lboxSite, XDocument.Load(keywordFilePath));
         }
 
         /// <summary>
@@ -45,10 +45,10 @@ namespace BaiDuSys
                 MessageBox.Show("请输入网址");
                 return;
             }
-            XDocument doc = XDocument.Load(url);
+            XDocument doc = XDocument.Load(keywordFilePath);
             int id = doc.Descendants("url").Select(x => (int)x.Attribute("id")).DefaultIfEmpty().Max() + 1;
             doc.Root.Add(new XElement("url", new XAttribute("id", id), new XAttribute("name", name)));
-            doc.Save(url);
+            doc.Save(keywordFilePath);
             txtSiteName.Text = "";
             BindSites(lboxSite, doc);
         }
@@ -62,9 +62,9 @@ namespace BaiDuSys
         {
             if (lboxSite.SelectedValue == null)
                 return;
-            XDocument doc = XDocument.Load(url);
+            XDocument doc = XDocument.Load(keywordFilePath);
             doc.Descendants("url").Single(x => x.Attribute("id").Value == lboxSite.SelectedValue.ToString()).Remove();
-            doc.Save(url);
+            doc.Save(keywordFilePath);
             BindSites(lboxSite, doc);
         }
     }
