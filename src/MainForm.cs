@@ -116,9 +116,9 @@ namespace BaiDuSys
             resultTable.Columns.Add("LeftR");
             resultTable.Columns.Add("RightR");
 
-            int pi = 0;
-            // The maximum is the keyword count, and pi goes up once per keyword, so the bar ends
-            // exactly full.
+            int progress = 0;
+            // The maximum is the keyword count, and progress goes up once per keyword, so the bar
+            // ends exactly full.
             progressBar1.Maximum = KeywordTable.Rows.Count;
 
             for (int i = 0; i < KeywordTable.Rows.Count; i++)
@@ -133,8 +133,8 @@ namespace BaiDuSys
                 resultRow["LeftR"] = GetLeftRank(website, doc);
                 resultRow["RightR"] = GetRightRank(website, doc);
                 resultTable.Rows.Add(resultRow);
-                pi++;
-                progressBar1.Value = pi;
+                progress++;
+                progressBar1.Value = progress;
             }
 
             // The grid is rebound to a new table, so the original keyword rows are replaced by
@@ -285,15 +285,15 @@ namespace BaiDuSys
         /// 使用HtmlAgilityPack工具加载百度搜索内容
         /// </summary>
         /// <param name="dt"></param>
-        /// <param name="a"></param>
+        /// <param name="rowIndex"></param>
         /// <returns></returns>
-        private HtmlAgilityPack.HtmlDocument LoadHtmlFromWeb(DataTable dt,int a)
+        private HtmlAgilityPack.HtmlDocument LoadHtmlFromWeb(DataTable dt,int rowIndex)
         {
-            string keyword = dt.Rows[a]["KeywordName"].ToString();
-            // Each request gets a fresh GUID in the num parameter. For a = 0, 10, 20 and so on, a
-            // random fraction is appended as well.
+            string keyword = dt.Rows[rowIndex]["KeywordName"].ToString();
+            // Each request gets a fresh GUID in the num parameter. For rowIndex = 0, 10, 20 and so
+            // on, a random fraction is appended as well.
             string num = Guid.NewGuid().ToString();
-            if(a % 10 == 0)
+            if(rowIndex % 10 == 0)
             {
                 num += (new Random()).NextDouble().ToString();
             }
@@ -339,9 +339,9 @@ namespace BaiDuSys
         {
             // The configuration file is read at startup. If it is missing or malformed, Load
             // throws before any control is bound.
-            XDocument dd = XDocument.Load(keywordFilePath);
+            XDocument doc = XDocument.Load(keywordFilePath);
 
-            BindUrl(dd);
+            BindUrl(doc);
             // With id "0", the category box starts with only its placeholder row.
             BindCategory(null, "0");
 
@@ -538,8 +538,8 @@ namespace BaiDuSys
                     {
                         if (i > 0)
                         {
-                            DataGridViewColumn cell = dgvKeywords.Columns[i];
-                            strHeader.Append(cell.HeaderText + "\t");
+                            DataGridViewColumn column = dgvKeywords.Columns[i];
+                            strHeader.Append(column.HeaderText + "\t");
                         }
 
                     }
