@@ -77,8 +77,6 @@ namespace BaiDuSys
             if (cboxWeb.SelectedValue == null)
                 return false;
 
-            //搜索的网址
-            string website = cboxWeb.Text.Trim();
             var keywordTable = dgvKeywords.DataSource as DataTable;
             if (keywordTable == null || keywordTable.Rows.Count == 0)
             {
@@ -327,7 +325,7 @@ namespace BaiDuSys
             // AsyncState must be the DelegateSendReset instance that started the call, because
             // EndInvoke needs that same delegate.
             var del = (DelegateSendReset)ar.AsyncState;
-            var output = del.EndInvoke(ar);
+            del.EndInvoke(ar);
         }
 
         /// <summary>
@@ -426,7 +424,7 @@ namespace BaiDuSys
                 dr = table.NewRow();
                 // Only column 0 is filled, with the keyword text. The name and rank columns stay
                 // empty.
-                dr[0] = keywords[i].ToString();
+                dr[0] = keywords[i];
                 table.Rows.Add(dr);
 
             }
@@ -534,7 +532,7 @@ namespace BaiDuSys
                     // Column 0 is the hidden KeywordId, so it is left out of both the header and
                     // the data. The rows are tab-separated text written in GB2312 under an .xls
                     // name.
-                    for (int i = 0; i < dgvKeywords.Columns.Count; i++)
+                    for (int i = 0; i < columnCount; i++)
                     {
                         if (i > 0)
                         {
@@ -753,7 +751,7 @@ namespace BaiDuSys
         {
             // The category is matched on its first attribute, whatever that attribute is named, so
             // the id must be written first. Duplicate ids throw.
-            var entity = doc.Descendants("category").SingleOrDefault(e => e.FirstAttribute.Value.ToString() == categoryId);
+            var entity = doc.Descendants("category").SingleOrDefault(e => e.FirstAttribute.Value == categoryId);
             if (entity == null)
             {
                 MessageBox.Show("请选择分组!");
