@@ -567,11 +567,10 @@ namespace BaiDuSys
 
         private void dgvKeywords_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            // Cell 1 is KeywordName, because it follows the order of the columns in the bound
-            // table. A row with an empty name is ignored.
-            if (e.RowIndex < 0 || dgvKeywords.Rows[e.RowIndex].Cells[1].Value == null)
+            // A row with an empty name is ignored.
+            if (e.RowIndex < 0 || dgvKeywords.Rows[e.RowIndex].Cells["KeywordName"].Value == null)
                 return;
-            string key = dgvKeywords.Rows[e.RowIndex].Cells[1].Value.ToString();
+            string key = dgvKeywords.Rows[e.RowIndex].Cells["KeywordName"].Value.ToString();
             string url = "http://www.baidu.com/s?wd=" + HttpUtility.UrlEncode(key);
             Uri serverUrl = new Uri(url);
             webBrowser1.Url = serverUrl;
