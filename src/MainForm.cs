@@ -71,7 +71,7 @@ namespace BaiDuSys
         /// <summary>
         /// 查询之前的预检查
         /// </summary>
-        public bool PreCheckThoughForQuery()
+        public bool PreCheckForQuery()
         {
             // SelectedValue is null until BindCbUrl has bound a table.
             if (cboxWeb.SelectedValue == null)
@@ -104,7 +104,7 @@ namespace BaiDuSys
             var KeywordTable = dgvKeywords.DataSource as DataTable;
 
             // This needs a bound DataTable with at least one row and a chosen site.
-            if (!PreCheckThoughForQuery())
+            if (!PreCheckForQuery())
                 return;
 
             //用于分类关键词查询结果的表格
@@ -182,8 +182,8 @@ namespace BaiDuSys
                     // only that exact value, in that order and spacing. Any node that has an
                     // attribute named in leftAttrs is also kept, even when it is filtered for the
                     // right side.
-                    var classVaule = node.GetAttributeValue("class", "nono");
-                    if (IsContainClass(includeCssArr,classVaule) || ContainsAttr(node,leftAttrs))
+                    var classValue = node.GetAttributeValue("class", "nono");
+                    if (IsContainClass(includeCssArr,classValue) || ContainsAttr(node,leftAttrs))
                     {
                         // The order of rawNodes is kept, so the rank follows document order among
                         // the matching nodes.
@@ -650,15 +650,15 @@ namespace BaiDuSys
                 }
                 else
                 {
-                    var posts = from e in resultlist
-                                select new CategoryEntity
-                                {
-                                    // Every category element needs both an id and a name
-                                    // attribute.
-                                    CategoryId = e.Attribute("id").Value,
-                                    CategoryName = e.Attribute("name").Value
-                                };
-                    var catelist = posts.ToList();
+                    var categories = from e in resultlist
+                                     select new CategoryEntity
+                                     {
+                                         // Every category element needs both an id and a name
+                                         // attribute.
+                                         CategoryId = e.Attribute("id").Value,
+                                         CategoryName = e.Attribute("name").Value
+                                     };
+                    var catelist = categories.ToList();
                     foreach (var item in catelist)
                     {
                         var row = table.NewRow();
